@@ -82,7 +82,8 @@ public class Host
 			Collide (words[1] == "enter" ? "OnCollisionEnter" : "OnCollisionStay", words[2], words[3]);
 			break;
 		case "call":
-			GameObject.Find (words[1]).SendMessage (words[2]);
+			foreach (MonoBehaviour script in GameObject.Find (words[1]).GetComponents<MonoBehaviour> ())
+				script.GetType ().GetMethod (words[2], Type.EmptyTypes)?.Invoke (script, null);
 			break;
 		case "screen":
 			GUI.drawn.ForEach (Console.WriteLine);
