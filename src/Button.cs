@@ -41,9 +41,11 @@ public class Button : MonoBehaviour {
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			// Any release restores the normal sprite, even one outside the button.
+			// Any release restores the normal sprite, even one outside the button; only the
+			// release of a press on the button clicks it.
+			bool pressed = render.sprite == texture2;
 			render.sprite = texture1;
-			if (createRect().Contains(pos) )
+			if (pressed && createRect().Contains(pos) )
 			{
 				if (TouchDown_Click_Event != null)
 					TouchDown_Click_Event();

@@ -162,10 +162,10 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 						py [i] += offset_y;
 
 						// GUI rects have y pointing down and mouse y points up, hence the flip. A
-						// release counts as a tap only if the vertical drag stayed under 2
-						// reference units.
+						// release counts as a tap only if the drag stayed under 2 reference units
+						// each way.
 						if (rect_array[i].Contains(new Vector3(Input.mousePosition.x,Screen.height - Input.mousePosition.y,Input.mousePosition.z)) &&
-								Mathf.Abs (difference.y) < getY(2f)) {
+								Mathf.Abs (difference.y) < getY(2f) && Mathf.Abs (difference.x) < getX(2f)) {
 							selected = (Texture2D)Resources.Load ("Level Selection/Levels/0" + (i + 1), typeof(Texture2D));
 							selectedLevelbg = (Texture2D)Resources.Load ("Level Selection/Screens/" + (i + 1), typeof(Texture2D));
 							selectedIndex = i;

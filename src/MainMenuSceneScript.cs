@@ -149,7 +149,6 @@ public class MainMenuSceneScript : MonoBehaviour {
 	
 	private void Feedback_ButtonClick () {
 		Play_ButtonClickSound ();
-		Play_ButtonClickSound ();
 		AndroidJavaClass jc = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
 		AndroidJavaObject jca = jc.CallStatic<AndroidJavaObject>("instance");
 		jca.Call("sendEmail",AdNetworkID_Android.EMAIL_SUBJECT, AdNetworkID_Android.PACKAGE_NAME, AdNetworkID_Android.EMAIL_VERSION, AdNetworkID_Android.EMAIL_ID);

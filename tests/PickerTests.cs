@@ -36,6 +36,8 @@ public class PickerTests : GameTest
 	{
 		Run ("load 1", "drag 100 80 400 80");
 		Assert.Equal (1, Drawn ("texture Level Selection/Levels/1 at (10, 353"));
+		// A release over a thumbnail after a sideways drag is no tap.
+		Assert.Equal (1, Drawn ("texture Level Selection/Screens/1 "));
 		Run ("drag 700 80 400 80");
 		Assert.Equal (1, Drawn ("texture Level Selection/Levels/1 at (-290, 353"));
 		Run ("click 100 80");
