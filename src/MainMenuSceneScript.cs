@@ -101,11 +101,11 @@ public class MainMenuSceneScript : MonoBehaviour {
 		}
 		
 		if (PlayerPrefs.GetInt ("sound",1) == 1) {
-			skin_mainmenu_sound.button.normal.background = (Texture2D)Resources.Load ("Score Board/score_sound1", typeof(Texture2D));
-			skin_mainmenu_sound.button.active.background = (Texture2D)Resources.Load ("Score Board/score_sound1", typeof(Texture2D));
-		} else {
 			skin_mainmenu_sound.button.normal.background = (Texture2D)Resources.Load (" MainMenu/sound1", typeof(Texture2D));
 			skin_mainmenu_sound.button.active.background = (Texture2D)Resources.Load (" MainMenu/sound1", typeof(Texture2D));
+		} else {
+			skin_mainmenu_sound.button.normal.background = (Texture2D)Resources.Load ("Score Board/score_sound1", typeof(Texture2D));
+			skin_mainmenu_sound.button.active.background = (Texture2D)Resources.Load ("Score Board/score_sound1", typeof(Texture2D));
 		}
 
 		PlayerPrefs.SetInt ("ads",1);
