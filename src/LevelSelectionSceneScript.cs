@@ -22,13 +22,13 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 	private Rect starRect;
 	private Rect selectedLevelbgRect;
 	
-	private float[] py;
-	private float y;
+	private float[] px;
+	private float nextX;
 	private float x;
-	private float offset_y;
+	private float offset_x;
 	private Vector3 difference;
 
-	private Vector3 startx;
+	private Vector3 startPosition;
 
 	private Rect rect1;
 	private Rect rect2;
@@ -112,17 +112,17 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 			lock_array.Add ((Texture2D)Resources.Load ("lock", typeof(Texture2D)));
 		}
 		
-		py = new float[level_array.Count];
+		px = new float[level_array.Count];
 		
 		
-		y = getX (10);
+		nextX = getX (10);
 		
-		// Despite its name, py holds each thumbnail's horizontal position. In reference units they
-		// sit at 10, 105, 200 and so on, 95 apart, so the 20th starts at 1815.
+		// px holds each thumbnail's horizontal position. In reference units they sit at 10, 105,
+		// 200 and so on, 95 apart, so the 20th starts at 1815.
 		for (int i = 0; i < level_array.Count; i ++) {
-			py[i] = y;
-			rect_array.Add (new Rect(0,py[i],rect3.width,rect3.height));
-			y += getX(95f);
+			px[i] = nextX;
+			rect_array.Add (new Rect(0,px[i],rect3.width,rect3.height));
+			nextX += getX(95f);
 		}
 		
 		selectedIndex = 0;
@@ -139,10 +139,10 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 
 		if (!dialog.isShown) {
 			if (Input.GetMouseButtonDown (0) || isTouchDown ()) {
-				startx = Input.mousePosition;
+				startPosition = Input.mousePosition;
 			}
 			if (Input.GetMouseButton (0) || isTouchMoved ()) {
-				difference = startx - Input.mousePosition;
+				difference = startPosition - Input.mousePosition;
 				// Negated so that difference is current minus start, which makes a drag to the
 				// right positive.
 				difference = -difference;
@@ -150,8 +150,8 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 				// The drag is only taken while the strip still covers the screen: the first
 				// thumbnail at or left of x 0, and the last at or right of reference x 600.
 				// Outside that range the last accepted offset stays.
-				if (difference.x + py [0] <= getX (0) && difference.x + py [py.Length - 1] >= getX (600)) {
-					offset_y = difference.x;
+				if (difference.x + px [0] <= getX (0) && difference.x + px [px.Length - 1] >= getX (600)) {
+					offset_x = difference.x;
 				}
 			} else if (Input.GetMouseButtonUp (0) || isTouchEnded ()) {
 
@@ -159,7 +159,7 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 					for (int i = 0; i < level_array.Count; i ++) {
 						// Commits the drag into the stored positions so that the next drag starts
 						// from where this one ended.
-						py [i] += offset_y;
+						px [i] += offset_x;
 
 						// GUI rects have y pointing down and mouse y points up, hence the flip. A
 						// release counts as a tap only if the drag stayed under 2 reference units
@@ -173,8 +173,8 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 						}
 					}
 				}
-				offset_y = 0;
-				startx = Vector3.zero;
+				offset_x = 0;
+				startPosition = Vector3.zero;
 			}
 		}
 	}
@@ -192,10 +192,10 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		int i;
 
 		for (i = 0; i < level_array.Count; i ++) {
-			GUI.DrawTexture (new Rect (py[i] + offset_y,Utils.getY(353f), rect3.width, rect3.height), level_array [i]);
+			GUI.DrawTexture (new Rect (px[i] + offset_x,Utils.getY(353f), rect3.width, rect3.height), level_array [i]);
 			// Rebuilt on every GUI pass so that the hit test in Update sees the positions as
 			// drawn, including any drag in progress.
-			rect_array[i] = new Rect (py[i] + offset_y,Utils.getY(353f), rect_array[i].width,rect_array[i].height);
+			rect_array[i] = new Rect (px[i] + offset_x,Utils.getY(353f), rect_array[i].width,rect_array[i].height);
 		}
 		
 		GUI.DrawTexture (rect_array[selectedIndex], selected);
@@ -283,7 +283,7 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 	/// </summary>
 	private float getX (float valX) {
 		float val = (valX / 800.0f) * 100f;
-		return (val / 100.0f) * (float)Screen.width;
+		return (val / 100.0f) * Screen.width;
 	}
 	
 	/// <summary>
@@ -291,7 +291,7 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 	/// </summary>
 	private float getY (float valY) {
 		float val = (valY / 480.0f) * 100f;
-		return (val / 100.0f) * (float)Screen.height;
+		return (val / 100.0f) * Screen.height;
 	}
 
 	/// <summary>
