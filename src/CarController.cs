@@ -51,7 +51,7 @@ public class CarController : MonoBehaviour {
 	public float totalRotation;
 	bool reachedMaxRotation;
 	bool isMouseUp;
-	int platform;
+	RuntimePlatform platform;
 	
 	RaycastHit hit;
 	RaycastHit hit2;
@@ -85,7 +85,7 @@ public class CarController : MonoBehaviour {
 		isForwardGear = true;
 		apply_gas = false;
 		apply_brakes = false;
-		platform = (int)Application.platform;
+		platform = Application.platform;
 		carscript = transform.GetComponent("CarController") as CarController;
 		flag = false;
 		isGameStart = false;
@@ -131,13 +131,13 @@ public class CarController : MonoBehaviour {
 		// Steer setting 10 gives divider 9; a stored 0 would divide by zero and give infinity.
 		divider = 90f/PlayerPrefs.GetInt("steer",10);
 		enginePower = PlayerPrefs.GetInt("engine",30);
-		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive",0) == 1 ? true : false;
+		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive",0) == 1;
 
 
 		sound_carIdle = Resources.Load("Sounds/Car Idle", typeof(AudioClip)) as AudioClip;
 		handleTexture = Resources.Load("handle", typeof(Texture2D)) as Texture2D;
 		// Adds its own looping source each Start; the engine sound begins two seconds after load.
-		carIdle_audio = this.transform.gameObject.AddComponent<AudioSource>();
+		carIdle_audio = gameObject.AddComponent<AudioSource>();
 		carIdle_audio.clip = sound_carIdle;
 		carIdle_audio.playOnAwake = false;
 		carIdle_audio.volume = 1f;
@@ -148,13 +148,13 @@ public class CarController : MonoBehaviour {
 	/// <summary>
 	/// Shows or hides the pedals and gear together with the running flag.
 	/// </summary>
-	public void isGameStarted(bool str)
+	public void isGameStarted(bool started)
 	{
-		isGameStart = str;
-		gas.SetActive(str);
-		breakpad.SetActive(str);
-		gear.SetActive(str);
-		gear_base.SetActive(str);
+		isGameStart = started;
+		gas.SetActive(started);
+		breakpad.SetActive(started);
+		gear.SetActive(started);
+		gear_base.SetActive(started);
 	}
 	
 	// Update is called once per frame
@@ -184,7 +184,7 @@ public class CarController : MonoBehaviour {
 			if(len == 0)
 			{
 				// With no touches on a phone, pedals are released so the car coasts.
-				if(platform == (int)RuntimePlatform.Android || platform == (int)RuntimePlatform.IPhonePlayer)
+				if(platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer)
 				{
 					power = 0;
 					brake = 0;
@@ -196,7 +196,7 @@ public class CarController : MonoBehaviour {
 			touchDown = false;
 
 			// Editor builds drive the same controls with the mouse instead of touches.
-			if (platform == (int)RuntimePlatform.OSXEditor || platform == (int)RuntimePlatform.WindowsEditor)
+			if (platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor)
 			{
 				ray = hcamera.ScreenPointToRay(Input.mousePosition);
 				if (Physics.Raycast(ray, out hit))
@@ -419,7 +419,7 @@ public class CarController : MonoBehaviour {
 
 
 			// With the default engine power of 30, gas gives 0.6 times 30 = 18 motor torque.
-			power = power*enginePower* 1;
+			power = power*enginePower;
 			GetCollider(0).steerAngle = steer;
 			// While braking, motor torque keeps its previous value; only colliders 3, 4, 7 and 8
 			// get brake torque.
@@ -484,7 +484,7 @@ public class CarController : MonoBehaviour {
 	WheelCollider GetCollider(int n)
 	{
 		// Needs at least 9 wheel transforms, each with a WheelCollider, or indexing fails.
-		return (wheels [n].gameObject.GetComponent<WheelCollider>() as WheelCollider);
+		return wheels [n].gameObject.GetComponent<WheelCollider>();
 	}
 	
 	void Pause(bool val)
