@@ -15,7 +15,7 @@ public class Button : MonoBehaviour {
 		
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		
-		render = gameObject.GetComponent<SpriteRenderer>().renderer as SpriteRenderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 	}
 	
 	// Update is called once per frame
@@ -26,9 +26,8 @@ public class Button : MonoBehaviour {
 		if (MainMenuSceneScript.disableButtons)
 			return;
 
-		Vector3 v3 = Input.mousePosition;
 		// Flips y so the point matches the top-left origin used by createRect.
-		Vector2 pos = new Vector2(v3.x, Screen.height - Input.mousePosition.y);
+		Vector2 pos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 		if (Input.GetMouseButtonDown(0))
 		{
 			Rect rect=createRect();
@@ -56,7 +55,7 @@ public class Button : MonoBehaviour {
 		Vector3 pos = Camera.main.WorldToScreenPoint(transform.position);
 		// Centres a rect of the sprite's scaled size on the button's screen position, with y
 		// flipped to a top-left origin.
-		return new Rect(pos.x - Utils.getX(render.sprite.rect.width) / 2, Screen.height - Camera.main.WorldToScreenPoint(transform.position).y - Utils.getY(render.sprite.rect.height) / 2,
+		return new Rect(pos.x - Utils.getX(render.sprite.rect.width) / 2, Screen.height - pos.y - Utils.getY(render.sprite.rect.height) / 2,
 		                Utils.getX(render.sprite.rect.width), Utils.getY(render.sprite.rect.height));
 	}
 }

@@ -13,8 +13,7 @@ public class CarSelectionSceneMultiresolution : MonoBehaviour {
 		texture1 = GameObject.FindGameObjectWithTag("bg1").guiTexture;
 		// Centres an inset of the full screen size on the texture's position so the background
 		// fills any resolution.
-		Rect t = new Rect (-Screen.width/2, -Screen.height/2, Screen.width, Screen.height);
-		texture1.pixelInset = t ;
+		texture1.pixelInset = new Rect (-Screen.width/2, -Screen.height/2, Screen.width, Screen.height);
 	}
 	
 	// Update is called once per frame

@@ -138,7 +138,7 @@ public class MainMenuSceneScript : MonoBehaviour {
 	/// endlessly.
 	/// </summary>
 	public void f1 () {
-		iTween.RotateTo (PlayButton.transform.gameObject, iTween.Hash ("rotation", new Vector3 (0, 0, 10), "time", 2f, "easetype", iTween.EaseType.easeInOutBounce, "looptype", iTween.LoopType.pingPong));
+		iTween.RotateTo (PlayButton, iTween.Hash ("rotation", new Vector3 (0, 0, 10), "time", 2f, "easetype", iTween.EaseType.easeInOutBounce, "looptype", iTween.LoopType.pingPong));
 	}
 	
 	private void Play_ButtonClick () {
