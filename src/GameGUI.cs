@@ -4,7 +4,7 @@ public class GameGUI
 {
     #region events
     public delegate void OnClickEvent();
-    public event OnClickEvent MainMenu_Button_Pause_OnClick;
+    public event OnClickEvent Button_Pause_OnClick;
     #endregion
 
     #region GUI texture
@@ -38,7 +38,7 @@ public class GameGUI
         if (DrawButton(Utils.getX(720), Utils.getY(20), skin_gameplay_button_pause, -10, -10))
         {
             // Throws if no handler is attached to the pause event.
-            MainMenu_Button_Pause_OnClick();
+            Button_Pause_OnClick();
         }
 
         // Panels at -5% shrink to 95% of texture size; the field_score texture is the one used for

@@ -46,7 +46,7 @@ public class GameOverDialog
     /// Set only for a completed level and never cleared here, so after one completion later shows
     /// keep the completed layout.
     /// </summary>
-    bool Check = false;
+    bool isLevelCompleted = false;
 	//----------------------------
 	
 	public GameOverDialog ()
@@ -98,7 +98,7 @@ public class GameOverDialog
         else if(crash ==1)
         {
             dialog = (Texture2D)Resources.Load("Game Over/gamecomplete dialog");
-            Check = true;
+            isLevelCompleted = true;
         }
         else if (crash == 2)
         {
@@ -205,7 +205,7 @@ public class GameOverDialog
 
             }
 
-            if (Check == false)
+            if (isLevelCompleted == false)
             {
                 GUI.skin = button_mainmenu;
                 if (GUI.Button(new Rect(Utils.getX(215), Utils.getY(389), Utils.getX(button_mainmenu.button.active.background.width), Utils.getY(button_mainmenu.button.active.background.height)), string.Empty))
@@ -213,7 +213,7 @@ public class GameOverDialog
                     Button_MainMenu_OnClick();
                 }
             }
-            if (Check == true)
+            if (isLevelCompleted == true)
             {
                 GUI.skin = button_mainmenu;
                 if (GUI.Button(new Rect(Utils.getX(132), Utils.getY(389), Utils.getX(button_mainmenu.button.active.background.width), Utils.getY(button_mainmenu.button.active.background.height)), string.Empty))
@@ -246,7 +246,7 @@ public class GameOverDialog
                 
             }
             
-            if (Check == true)
+            if (isLevelCompleted == true)
             {
                 GUI.skin = Button_Restart_onpause;
                 if (GUI.Button(new Rect(x1 - Utils.getX(15.7f), Utils.getY(389), Utils.getX(Button_Restart_onpause.button.active.background.width), Utils.getY(Button_Restart_onpause.button.active.background.height)), string.Empty))
@@ -257,7 +257,7 @@ public class GameOverDialog
             }
 
 
-            if (Check == false)
+            if (isLevelCompleted == false)
             {
                 GUI.skin = button_restart;
                 if (GUI.Button(new Rect(x1 - Utils.getX(90), Utils.getY(389), Utils.getX(button_restart.button.active.background.width), Utils.getY(button_restart.button.active.background.height)), string.Empty))

@@ -26,10 +26,10 @@ public class GamePlayScript : MonoBehaviour {
 
 		// Every dialog raises its events with no null check, so each event gets a handler.
 		gameGUI = new GameGUI ();
-		gameGUI.MainMenu_Button_Pause_OnClick += Pause_ButtonClick;
+		gameGUI.Button_Pause_OnClick += Pause_ButtonClick;
 
 		help = new control_help ();
-		help.button_k += Help_ButtonOk;
+		help.Button_Ok_OnClick += Help_ButtonOk;
 
 		pauseDialog = new GamePauseDialog ();
 		pauseDialog.Button_Resume_OnClick += Resume_ButtonClick;

@@ -6,7 +6,7 @@ using UnityEngine;
 public class LevelLockedDialog
 {
 		
-	private GUISkin button_sure;
+	private GUISkin button_ok;
 		
 	private Texture2D dialog;
 	private Texture2D bg_transparent;
@@ -22,7 +22,7 @@ public class LevelLockedDialog
 		this.dialog = (Texture2D)Resources.Load ("Dialogs/Dialog_Level_Locked");
 		this.bg_transparent = (Texture2D)Resources.Load ("bg_transparent");
 			
-		this.button_sure = (GUISkin)Resources.Load ("GUISkins/Selection Screens/Button_Ok");
+		this.button_ok = (GUISkin)Resources.Load ("GUISkins/Selection Screens/Button_Ok");
 			
 		this.rect = new Rect (Screen.width / 2 - Utils.getX(this.dialog.width) / 2, Screen.height / 2 - Utils.getY(this.dialog.height) / 2, Utils.getX(this.dialog.width), Utils.getY(this.dialog.height));
 			
@@ -54,8 +54,8 @@ public class LevelLockedDialog
 			GUI.DrawTexture (rect, this.dialog);
 				
 			//OK
-			GUI.skin = this.button_sure;
-            if (GUI.Button(new Rect(Utils.getX(274), Utils.getY(315), Utils.getX(this.button_sure.button.active.background.width), Utils.getY(this.button_sure.button.active.background.height)), string.Empty))
+			GUI.skin = this.button_ok;
+            if (GUI.Button(new Rect(Utils.getX(274), Utils.getY(315), Utils.getX(this.button_ok.button.active.background.width), Utils.getY(this.button_ok.button.active.background.height)), string.Empty))
 			{
 				// Closing happens here, so callers need not handle the press.
 				Hide ();

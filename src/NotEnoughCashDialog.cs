@@ -9,7 +9,7 @@ public class NotEnoughCashDialog
 		
     public event OnClickEvent NoCash_Button_Ok_OnClick;
 		
-    private GUISkin button_sure;
+    private GUISkin button_ok;
 		
     private Texture2D dialog;
     private Texture2D bg_transparent;
@@ -25,7 +25,7 @@ public class NotEnoughCashDialog
         this.dialog = (Texture2D)Resources.Load("Dialogs/Dialog_Not_Enough_Cash");
 		this.bg_transparent = (Texture2D)Resources.Load ("bg_transparent");
 			
-		this.button_sure = (GUISkin)Resources.Load ("GUISkins/Selection Screens/Button_Ok");
+		this.button_ok = (GUISkin)Resources.Load ("GUISkins/Selection Screens/Button_Ok");
 			
 		this.rect = new Rect (Screen.width / 2 - Utils.getX(this.dialog.width) / 2, Screen.height / 2 - Utils.getY(this.dialog.height) / 2, Utils.getX(this.dialog.width), Utils.getY(this.dialog.height));
 			
@@ -56,10 +56,10 @@ public class NotEnoughCashDialog
 			GUI.DrawTexture (rect, this.dialog);
 				
 			//OK
-			GUI.skin = this.button_sure;
+			GUI.skin = this.button_ok;
             // Horizontally centred on the screen, nudged 5 scaled units left, with a fixed scaled
             // Y.
-            if (GUI.Button(new Rect(Screen.width / 2 - Utils.getX(this.button_sure.button.active.background.width) / 2 - Utils.getX(5), Utils.getY(315), Utils.getX(this.button_sure.button.active.background.width), Utils.getY(this.button_sure.button.active.background.height)), string.Empty))
+            if (GUI.Button(new Rect(Screen.width / 2 - Utils.getX(this.button_ok.button.active.background.width) / 2 - Utils.getX(5), Utils.getY(315), Utils.getX(this.button_ok.button.active.background.width), Utils.getY(this.button_ok.button.active.background.height)), string.Empty))
 			{
 				// Hidden before the event fires, so a handler may show the dialog again without it
 				// being hidden afterwards.
